@@ -4,7 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
-using TORTELIO.GKit.Web.ConstUtility;
+using static TORTELIO.GKit.Web.Spreadsheet.ConstUtility;
 
 namespace TORTELIO.GKit.Web.Spreadsheet
 {

@@ -35,8 +35,32 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 			/// <summary>CONTROL要素の比率（1:9の場合は9）</summary>
 			public static readonly int CONTROL_RATE = 9;
 		}
+		/// <summary>
+		/// 製品情報を定義しているクラスです。
+		/// </summary>
+		internal class ConstForProductInfo
+		{
+			/// <summary>著作権表示です。</summary>
+			public const string Copyright = GKitSpread.Copyright;
+		}
+
+		/// <summary>
+		/// ブラウザに書き出す設定文字列の区切り文字を定義しているクラスです。
+		/// </summary>
+		internal class Punctuation
+		{
+			public static readonly string COMMA = ",";
+			public static readonly char COMMA_CHAR = ',';
+			public static readonly string DOT = ".";
+			public static readonly string ONE = "1";
+			public static readonly string ZERO_STRING = "0";
+			public static readonly string VBAR = "|";
+			public static readonly string WAVE = "~";
+		}
+
 		internal class HtmlOutPutDefaultValue
 		{
+			public static readonly string ZERO_STRING = "0";
 			internal class Table
 			{
 				public static readonly int CELL_PADDING = 1;

@@ -1,6 +1,5 @@
 namespace TORTELIO.GKit.Web.Spreadsheet
 {
-	using TORTELIO.GKit.Web.Spreadsheet.FileOutput;
 	using System;
 	using System.ComponentModel.Design;
 	using System.Text;
@@ -12,8 +11,6 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 	using System.Web.UI.WebControls;
 	using System.Xml.Serialization;
 	using System.Resources;
-	using TORTELIO.GKit.Web.Spreadsheet.Resources;
-	using TORTELIO.GKit.Web.Spreadsheet.Event;
 
 	/// <summary>
 	/// Serverコントロールの定義です。

@@ -4,13 +4,11 @@ using System.Web.UI.WebControls;
 using System.ComponentModel.Design;
 using System.Web.UI.Design;
 using TORTELIO.GKit.Web.Spreadsheet.Design;
-using TORTELIO.GKit.Web.Spreadsheet.Script;
 using System.Text;
 using System.IO;
 using System.Security.Permissions;
 using System.Web;
 using System.Drawing;
-using TORTELIO.GKit.Web.Spreadsheet.Design.Animator.Descriptors;
 
 
 
@@ -138,7 +136,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 						button.Text = " ";
 					}
 
-					if (cell.ButtonType == ButtonType.Server)
+					if (cell.ButtonType == ButtonType.Submit)
 					{
 						ClientScriptManager p = Page.ClientScript;
 						button.Attributes["onclick"] = @"javascript:" + p.GetPostBackEventReference

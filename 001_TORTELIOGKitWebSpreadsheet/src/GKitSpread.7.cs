@@ -791,12 +791,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                v += value;
+                _buttonClick += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                v -= value;
+                _buttonClick -= value;
             }
         }
 
@@ -806,10 +806,10 @@ namespace TORTELIO.GKit.Web.Spreadsheet
         /// <param name="e">[in] ボタンイベントの引数</param>
         private void OnButtonClick(ButtonEventArgs e)
         {
-            if (v != null)
+            if (_buttonClick != null)
             {
                 // イベント発行
-                v.Invoke(this, e);
+                _buttonClick.Invoke(this, e);
             }
         }
 

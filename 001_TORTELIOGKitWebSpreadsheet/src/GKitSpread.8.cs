@@ -6,9 +6,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using Debug = System.Diagnostics.Debug;
-using TORTELIO.GKit.Web.Spreadsheet.Util;
-using TORTELIO.GKit.Web.Spreadsheet.Util.Resource;
-using TORTELIO.GKit.Web.Spreadsheet.Poi;
 
 namespace TORTELIO.GKit.Web.Spreadsheet
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Web.UI;
-using TORTELIO.GKit.Web.Spreadsheet.Util;
 
 namespace TORTELIO.GKit.Web.Spreadsheet
 {

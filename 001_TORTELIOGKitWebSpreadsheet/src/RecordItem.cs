@@ -6,7 +6,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Design;
-using TORTELIO.GKit.Web.ConstUtility;
+using static TORTELIO.GKit.Web.Spreadsheet.ConstUtility;
 using TORTELIO.GKit.Web.Spreadsheet.Design;
 
 namespace TORTELIO.GKit.Web.Spreadsheet 

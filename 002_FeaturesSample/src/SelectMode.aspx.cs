@@ -45,10 +45,10 @@ namespace FeaturesSample
 		{
 			if(IsPostBack) {
 				GKitSpread1.CopyRequestToListItemCollection(Request);
-				if(RadioButtonList1.Items[0].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.MultiCell;
-				else if(RadioButtonList1.Items[1].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.MultiRow;
-				else if(RadioButtonList1.Items[2].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.Row;
-				else if(RadioButtonList1.Items[3].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.Cell;
+				if(RadioButtonList1.Items[0].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.CellMode;
+				else if(RadioButtonList1.Items[1].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.MultipleRecordMode;
+				else if(RadioButtonList1.Items[2].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.SingleRecordMode;
+				else if(RadioButtonList1.Items[3].Selected)GKitSpread1.SelectMode=TORTELIO.GKit.Web.Spreadsheet.SelectMode.NoSelectMode;
 				GKitSpread1.CopyRequestToListItemCollection(Request);
 				GKitSpread1.Record.Rows[0].Cells[2].Text="";
 			}

@@ -4,25 +4,6 @@ using System.Windows.Forms;
 
 namespace TORTELIO.GKit.Web.Spreadsheet.Design
 {
-	internal enum SpanError
-	{
-		/// <summary>
-		/// エラーなし
-		/// </summary>
-		Success,
-		/// <summary>
-		/// セルの結合の範囲に固定があることによるエラー
-		/// </summary>
-		BorderError,
-		/// <summary>
-		/// すでに結合されているセルまたは、与えられたセルが結合可能でないこと
-		/// </summary>
-		OverlapError,
-		/// <summary>
-		/// 結合可能なセルがデータテーブルに存在しないことによるエラー
-		/// </summary>
-		DivideError
-	}
 	/// <summary>
 	/// セルを拡張するために変更したもの。
 	/// </summary>

@@ -15,7 +15,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using TORTELIO.GKit.Web.Spreadsheet.ConstUtility;
+using static TORTELIO.GKit.Web.Spreadsheet.ConstUtility;
 
 namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 	/// <summary>
@@ -1391,7 +1391,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 		/// <summary>
 		/// Merges the selected header cell one column to the right. It acts only when
 		/// headerCellGrid has JustFocused set, and it takes the position from RealCell. RightSpan
-		/// decides whether the merge is allowed, and only SpanError.NONE continues. Focus returns
+		/// decides whether the merge is allowed, and only SpanError.Success continues. Focus returns
 		/// to the grid either way, so the next key or click goes to it.
 		/// </summary>
 		private void headerRightSpanButton_Click(object sender, System.EventArgs e) {
@@ -1404,7 +1404,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 columnCount = this.headerCellGrid.RealCell.ColumnNumber;
 
                 SpanError spanError = this.headerCellGrid.RightSpan(rowCount, columnCount);
-                if (spanError == SpanError.NONE) {
+                if (spanError == SpanError.Success) {
                     // Keeps the clone's span in step with the grid, for example ColumnSpan 2
                     // becomes 3. RefreshGrid and the write-back to the control both read spans
                     // from the clone, not from the grid.
@@ -1428,7 +1428,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 rowCount = realCell.RowNumber;
                 columnCount = this.headerCellGrid.RealCell.ColumnNumber;
                 SpanError spanError = this.headerCellGrid.ButtomSpan(rowCount, columnCount);
-                if (spanError == SpanError.NONE) {
+                if (spanError == SpanError.Success) {
                     this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].RowSpan += 1;
                     this.headerCellGrid.RefreshSpanInfo();
                     this.headerCellGrid.DrawText();
@@ -1492,7 +1492,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 rowCount = realCell.RowNumber;
                 columnCount = this.recordCellGrid.RealCell.ColumnNumber;
                 SpanError spanError = this.recordCellGrid.RightSpan(rowCount, columnCount);
-                if (spanError == SpanError.NONE) {
+                if (spanError == SpanError.Success) {
                     this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].ColumnSpan += 1;
                     this.recordCellGrid.RefreshSpanInfo();
                     this.recordCellGrid.DrawText();
@@ -1503,7 +1503,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 
 		/// <summary>
 		/// Record counterpart of headerButtomSpanButton_Click, adding one to RowSpan after
-		/// ButtomSpan reports SpanError.NONE.
+		/// ButtomSpan reports SpanError.Success.
 		/// </summary>
 		private void recordButtomSpanButton_Click(object sender, System.EventArgs e) {
             this.statusBar1.Text = string.Empty;
@@ -1513,7 +1513,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 rowCount = realCell.RowNumber;
                 columnCount = this.recordCellGrid.RealCell.ColumnNumber;
                 SpanError spanError = this.recordCellGrid.ButtomSpan(rowCount, columnCount);
-                if (spanError == SpanError.NONE) {
+                if (spanError == SpanError.Success) {
                     this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].RowSpan += 1;
                     this.recordCellGrid.RefreshSpanInfo();
                     this.recordCellGrid.DrawText();
