@@ -285,6 +285,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
 					}
 				}
 			}
+			// Mono's DataGrid does not repaint when the rows change.
+			Invalidate();
 		}
 	}
 }

@@ -298,7 +298,6 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.columnCountText.ReadOnly = true;
 			this.columnCountText.Size = new System.Drawing.Size(40, 19);
 			this.columnCountText.TabIndex = 1;
-			this.columnCountText.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// headerColumnCountText
 			// 
@@ -313,7 +312,6 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.headerColumnCountText.ReadOnly = true;
 			this.headerColumnCountText.Size = new System.Drawing.Size(40, 19);
 			this.headerColumnCountText.TabIndex = 3;
-			this.headerColumnCountText.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// fixedColumnCountText
 			// 
@@ -328,7 +326,6 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.fixedColumnCountText.ReadOnly = true;
 			this.fixedColumnCountText.Size = new System.Drawing.Size(40, 19);
 			this.fixedColumnCountText.TabIndex = 5;
-			this.fixedColumnCountText.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// decisionButton
 			// 
@@ -444,7 +441,6 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.headerRowCountText.ReadOnly = true;
 			this.headerRowCountText.Size = new System.Drawing.Size(40, 19);
 			this.headerRowCountText.TabIndex = 1;
-			this.headerRowCountText.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// label4
 			// 
@@ -559,7 +555,6 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.recordRowCountText.ReadOnly = true;
 			this.recordRowCountText.Size = new System.Drawing.Size(40, 19);
 			this.recordRowCountText.TabIndex = 1;
-			this.recordRowCountText.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			// 
 			// label5
 			// 
@@ -1131,12 +1126,14 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
             this._recordCount = this._clsSpreadSheet.RecordCount;
 
             // The spinner texts start equal to the clone's counts. CheckBeforeClosing and
-            // CheckBeforeApply later compare against these values.
-            this.columnCountText.Text = this._columnCount.ToString();
-            this.headerColumnCountText.Text = this._headerColumnCount.ToString();
-            this.fixedColumnCountText.Text = this._fixedColumnCount.ToString();
-            this.headerRowCountText.Text = this._headerRowCount.ToString();
-            this.recordRowCountText.Text = this._recordRowCount.ToString();
+            // CheckBeforeApply later compare against these values. They are set through Value:
+            // Mono's NumericUpDown shows the first Text it is given but keeps its Value at 0, so
+            // the arrows would count from 0.
+            this.columnCountText.Value = this._columnCount;
+            this.headerColumnCountText.Value = this._headerColumnCount;
+            this.fixedColumnCountText.Value = this._fixedColumnCount;
+            this.headerRowCountText.Value = this._headerRowCount;
+            this.recordRowCountText.Value = this._recordRowCount;
 
             // Copy and paste are registered with every grid, while each set of span buttons goes
             // only to its own cell grid.

@@ -21,6 +21,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
 		private bool _justFocused;
 		// ほかのコントロールを入れるためのArray
 		private ArrayList _controls = new ArrayList();
+		// 前回のクリックの時刻
+		private int _lastClick;
 
 		public DesignGrid() : base()
 		{
@@ -191,6 +193,31 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
 			ReadOnly = true;
 		}
 
+		/// <summary>
+		/// Mono's DataGrid raises no DoubleClick and keeps Return for itself: a second single
+		/// click in time, and Return, are raised here as the DoubleClick and KeyDown that the
+		/// designer form handles.
+		/// </summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			if (e.Clicks == 1 && Environment.TickCount - _lastClick < SystemInformation.DoubleClickTime)
+			{
+				OnDoubleClick(EventArgs.Empty);
+			}
+			_lastClick = Environment.TickCount;
+		}
+
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if (keyData == Keys.Return)
+			{
+				OnKeyDown(new KeyEventArgs(keyData));
+				return true;
+			}
+			return base.ProcessDialogKey(keyData);
+		}
+
 		public void AddControl(Control control)
 		{
 			_controls.Add(control);
@@ -206,7 +233,9 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
 			_justFocused = false;
 			foreach(Control control in _controls)
 			{
-				if(control.Focused)
+				// Mono raises Leave before the control that takes the focus reports Focused, but it
+				// is already the container's ActiveControl then.
+				if(control.Focused || control == GetContainerControl().ActiveControl)
 				{
 					_justFocused = true;
 				}
