@@ -48,13 +48,40 @@ public class DesignerTests
         var dropped = Spread();
         Edit(dropped, "cancelButton");
         Assert.Equal(new[] { 3, 1, 0, 1, 2 }, Counts(dropped));
+
+        // No header rows leaves the header grids bound to no data, and ten record rows are past
+        // the spinner's Maximum of 9: OK asks, and keeps the ten rows.
+        var tall = Spread(0, 10);
+        var form = new GKitDesigner { SpreadSheet = tall };
+        form.Show();
+        form.ActiveControl = form.Controls.Find("headerCellGrid", true).Single();
+        form.ActiveControl = form.Controls.Find("recordCellGrid", true).Single();
+        var answer = Answer(form);
+        ((Button)form.Controls.Find("okButton", true).Single()).PerformClick();
+        Assert.False(answer.Enabled);
+        Assert.Equal(new[] { 3, 1, 0, 0, 10 }, Counts(tall));
     }
 
-    static GKitSpread Spread()
+    static GKitSpread Spread(int headerRows = 1, int recordRows = 2)
     {
         var spread = new GKitSpread { ID = "d" };
-        spread.CreateTableParts(1, 2, 3);
+        spread.CreateTableParts(headerRows, recordRows, 3);
         return spread;
+    }
+
+    // Answers Yes to the next message box over the form.
+    static Timer Answer(Form form)
+    {
+        var answer = new Timer { Interval = 100 };
+        answer.Tick += (sender, e) =>
+        {
+            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+            if (box == null) return;
+            answer.Stop();
+            box.DialogResult = DialogResult.Yes;
+        };
+        answer.Start();
+        return answer;
     }
 
     static int[] Counts(GKitSpread spread)
@@ -74,15 +101,7 @@ public class DesignerTests
         ((NumericUpDown)Find("headerColumnCountText")).UpButton();
         ((NumericUpDown)Find("fixedColumnCountText")).UpButton();
         ((NumericUpDown)Find("recordRowCountText")).UpButton();
-        var answer = new Timer { Interval = 100 };
-        answer.Tick += (sender, e) =>
-        {
-            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
-            if (box == null) return;
-            answer.Stop();
-            box.DialogResult = DialogResult.Yes;
-        };
-        answer.Start();
+        var answer = Answer(form);
         ((Button)Find("decisionButton")).PerformClick();
         Assert.False(answer.Enabled);
         ((Button)Find(button)).PerformClick();

@@ -1128,12 +1128,14 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
             // The spinner texts start equal to the clone's counts. CheckBeforeClosing and
             // CheckBeforeApply later compare against these values. They are set through Value:
             // Mono's NumericUpDown shows the first Text it is given but keeps its Value at 0, so
-            // the arrows would count from 0.
-            this.columnCountText.Value = this._columnCount;
-            this.headerColumnCountText.Value = this._headerColumnCount;
-            this.fixedColumnCountText.Value = this._fixedColumnCount;
-            this.headerRowCountText.Value = this._headerRowCount;
-            this.recordRowCountText.Value = this._recordRowCount;
+            // the arrows would count from 0. A count above a spinner's Maximum shows as the
+            // Maximum, as a Text would once validated; OK and Apply then ask before they go on,
+            // and they keep the clone's count.
+            this.columnCountText.Value = Math.Min(this._columnCount, this.columnCountText.Maximum);
+            this.headerColumnCountText.Value = Math.Min(this._headerColumnCount, this.headerColumnCountText.Maximum);
+            this.fixedColumnCountText.Value = Math.Min(this._fixedColumnCount, this.fixedColumnCountText.Maximum);
+            this.headerRowCountText.Value = Math.Min(this._headerRowCount, this.headerRowCountText.Maximum);
+            this.recordRowCountText.Value = Math.Min(this._recordRowCount, this.recordRowCountText.Maximum);
 
             // Copy and paste are registered with every grid, while each set of span buttons goes
             // only to its own cell grid.

@@ -218,6 +218,21 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
 			return base.ProcessDialogKey(keyData);
 		}
 
+		/// <summary>
+		/// Mono's DataGrid.OnLeave raises Leave, then ends the edit of its list manager, which a
+		/// grid bound to no data (0 rows or 0 columns) lacks.
+		/// </summary>
+		protected override void OnLeave(EventArgs e)
+		{
+			try
+			{
+				base.OnLeave(e);
+			}
+			catch (NullReferenceException) when (DataSource == null)
+			{
+			}
+		}
+
 		public void AddControl(Control control)
 		{
 			_controls.Add(control);
