@@ -60,6 +60,24 @@ public class DesignerTests
         ((Button)form.Controls.Find("okButton", true).Single()).PerformClick();
         Assert.False(answer.Enabled);
         Assert.Equal(new[] { 3, 1, 0, 0, 10 }, Counts(tall));
+
+        // Counts declined at 確定, or refused (4 columns for 4 header columns), are not kept:
+        // 全解除 then walks the clone's 2 rows and 3 columns.
+        var form2 = new GKitDesigner { SpreadSheet = Spread() };
+        form2.Show();
+        Control Find(string name) => form2.Controls.Find(name, true).Single();
+        ((NumericUpDown)Find("recordRowCountText")).UpButton();
+        answer = Answer(form2, DialogResult.No);
+        ((Button)Find("decisionButton")).PerformClick();
+        Assert.False(answer.Enabled);
+        ((Button)Find("recordRemoveAllButton")).PerformClick();
+        ((NumericUpDown)Find("columnCountText")).UpButton();
+        for (int i = 0; i < 3; i++) ((NumericUpDown)Find("headerColumnCountText")).UpButton();
+        answer = Answer(form2);
+        ((Button)Find("decisionButton")).PerformClick();
+        Assert.False(answer.Enabled);
+        ((Button)Find("headerRemoveAllButton")).PerformClick();
+        form2.Dispose();
     }
 
     static GKitSpread Spread(int headerRows = 1, int recordRows = 2)
@@ -69,8 +87,8 @@ public class DesignerTests
         return spread;
     }
 
-    // Answers Yes to the next message box over the form.
-    static Timer Answer(Form form)
+    // Answers the next message box over the form, Yes unless told otherwise.
+    static Timer Answer(Form form, DialogResult result = DialogResult.Yes)
     {
         var answer = new Timer { Interval = 100 };
         answer.Tick += (sender, e) =>
@@ -78,7 +96,7 @@ public class DesignerTests
             var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
             if (box == null) return;
             answer.Stop();
-            box.DialogResult = DialogResult.Yes;
+            box.DialogResult = result;
         };
         answer.Start();
         return answer;

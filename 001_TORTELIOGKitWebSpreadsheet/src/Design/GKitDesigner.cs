@@ -916,7 +916,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
             // Parses each spinner in turn into its cached field and stops at the first failure. On
             // a failure it writes an error to the status bar and focuses that spinner. Writing the
             // parsed value back normalises the text, so "07" becomes "7". Fields parsed before a
-            // failure keep their new values.
+            // failure keep their new values until decisionButton_Click restores them.
             try {
                 this._columnCount = int.Parse(this.columnCountText.Text);
                 this.columnCountText.Text = this._columnCount.ToString();
@@ -1793,6 +1793,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 // all merges. Declining returns with the clone unchanged.
                 result = MessageLiteral.ShowMessage("INF.INFMSG007", 2);
                 if (result == false) {
+                    this.RestoreCounts();
                     return;
                 }
                 // RefreshGSpread must run first, so the clone has exactly _recordRowCount and
@@ -1816,6 +1817,20 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 // invalid-merge message cannot appear here.
                 this.RefreshGrid();
             }
+            else {
+                this.RestoreCounts();
+            }
+		}
+		/// <summary>
+		/// Check caches the spinner values before they are confirmed; when they are refused or
+		/// declined, the cached counts go back to the clone's, which the grids and loops follow.
+		/// </summary>
+		private void RestoreCounts() {
+            this._columnCount = this._clsSpreadSheet.Columns.Count;
+            this._headerColumnCount = this._clsSpreadSheet.HeaderColumn;
+            this._fixedColumnCount = this._clsSpreadSheet.FixedColumn;
+            this._headerRowCount = this._clsSpreadSheet.Header.Rows.Count;
+            this._recordRowCount = this._clsSpreadSheet.Record.Rows.Count;
 		}
 		#endregion
 
