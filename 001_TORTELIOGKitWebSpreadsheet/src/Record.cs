@@ -48,7 +48,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
       get {
         if (this._cells == null) {
           this._cells = new RecordCellLink();
-          this._cells.RowsInstance = this._rows;
+          this._cells.RowsInstance = this.Rows;
         }
         return _cells;
       }
@@ -60,6 +60,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
     public void Clear()
     {
       this._rows = null;
+      this._cells = null;
     }
 
     internal Record Clone()
