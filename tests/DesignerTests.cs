@@ -42,8 +42,13 @@ public class DesignerTests
     public void TheDialogWritesNewCountsOnOkAndDropsThemOnCancel()
     {
         var kept = Spread();
+        var cell = kept.Record.Rows[0].Cells[0];
+        cell.BackColorItems[1] = System.Drawing.Color.Red;
+        cell.NavigateUrlItems[1] = "u";
         Edit(kept, "okButton");
         Assert.Equal(new[] { 5, 2, 1, 1, 3 }, Counts(kept));
+        cell = kept.Record.Rows[0].Cells[0];
+        Assert.Equal(new object[] { System.Drawing.Color.Red, "u" }, new[] { cell.BackColorItems[1], cell.NavigateUrlItems[1] });
 
         var dropped = Spread();
         Edit(dropped, "cancelButton");

@@ -1116,6 +1116,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             recordCell.Select = this.Select;
 
             recordCell.BackColor = this.BackColor;
+            recordCell._backColorItems = new Hashtable(this._backColorItems);
 
             recordCell.EvenBackColor = this.EvenBackColor;
             recordCell.OddBackColor = this.OddBackColor;
@@ -1153,6 +1154,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             recordCell.ListItems = this.ListItems;
 
             recordCell._navigateUrl = this.NavigateUrl;
+            recordCell._navigateUrlItems = new Hashtable(this._navigateUrlItems);
 
             recordCell._noBreak = this.NoBreak;
 
@@ -1253,6 +1255,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             this.Select = fromSource.Select;
 
             this.BackColor = fromSource.BackColor;
+            this._backColorItems = new Hashtable(fromSource._backColorItems);
 
             this.EvenBackColor = fromSource.EvenBackColor;
             this.OddBackColor = fromSource.OddBackColor;
@@ -1287,6 +1290,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             this.ListItems = fromSource.ListItems;
 
             this.NavigateUrl = fromSource.NavigateUrl;
+            this._navigateUrlItems = new Hashtable(fromSource._navigateUrlItems);
             this.NoBreak = fromSource.NoBreak;
 
             this.TargetFrame = fromSource.TargetFrame;
