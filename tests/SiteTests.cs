@@ -127,7 +127,7 @@ public class SiteTests : IClassFixture<Site>
 
         result = site.Post("SelectMode.aspx", page, "RadioButtonList1=1セル選択", "GKitSpread1_Text_0_1=伊藤", "GKitSpread1_Text_0_1=鈴木", "GKitSpread1_Text_0_1=高橋");
         Assert.Contains("selectmode=\"3\"", result);
-        Assert.Contains("<input name=\"GKitSpread1_Text_0_1\" value=\"伊藤\"", result);
+        Assert.Contains("<input name=\"GKitSpread1_Text_0_1\" value=\"伊藤\" type=\"\" style=\"width:100%;color:Black;;ime-mode:Auto\"", result);
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public class SpreadTests
                 cell.Items[r].Text = "t" + c + "r" + r;
                 cell.Items[r].Check = r == 1;
                 cell.Items[r].Select = r + 1;
-                cell.Items[r].NavigateUrl = "u" + c + "r" + r;
+                cell.Items[r].NavigateUrl = "u" + c + "r" + r + "&x";
             }
         }
         return spread;
@@ -63,7 +63,7 @@ public class SpreadTests
             Assert.Contains("<option value=\"" + (r + 1) + "\" selected>", html);
             Assert.Contains("name='s_Value_0_2' id='s_Value_0_2_" + r + "' value=\"" + (r + 1) + "\"", html);
             Assert.Contains("__doPostBack(&#39;s&#39;,&#39;0R5C" + r + "&#39;)", html);
-            Assert.Contains("href=\"u6r" + r + "\">t6r" + r + "</a>", html);
+            Assert.Contains("href=\"u6r" + r + "&amp;x\">t6r" + r + "</a>", html);
             Assert.Contains("name='s_bottomleftdiv_bottomlefttable_text' value='" + r + "'", html);
         }
         Assert.Contains("<input name='s_Check_0_3' value=\"1\" copyValue='t3r1' type='checkbox' checked", html);

@@ -299,7 +299,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 					if (o is System.String) { navUrl = (System.String)o; }
 					HyperLink hyperLink = new HyperLink();
 					hyperLink.Text = System.Web.HttpUtility.HtmlEncode(GetRecordCellText(cell, row));
-					hyperLink.NavigateUrl = System.Web.HttpUtility.HtmlEncode(navUrl);
+					hyperLink.NavigateUrl = navUrl;
 
 					if (cell.Items.Count > row && !cell.Items[row].Enabled || (!cell.Enabled || Record.Rows[count].Items.Count > row && !Record.Rows[count].Items[row].Enabled || Record.Rows[count].Enabled == false))
 					{
@@ -651,7 +651,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		{
 			RecordCell cell = Record.Rows[row].Cells[col];
 
-			LiteralControl textBox = new LiteralControl(@"<input name=""#name#"" value=""#value#"" type=""#type#"" style=""width:#width#;color:#foreColor#;#font#;ime-mode=#imemode#""" +
+			LiteralControl textBox = new LiteralControl(@"<input name=""#name#"" value=""#value#"" type=""#type#"" style=""width:#width#;color:#foreColor#;#font#;ime-mode:#imemode#""" +
 				" tabindex=\"#tabindex#\" #class# isText=\"true\" #enabled# onpropertychange=\"#onpropertychange#\" isTextBox=\"true\">");
 			textBox.Text = textBox.Text.Replace("#name#", ID);
 			textBox.Text = textBox.Text.Replace("#imemode#", Record.Rows[row].Cells[col].ImeMode.ToString());
