@@ -174,7 +174,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 				}
 				else 
 				{
-					width += int.Parse(this.Columns[col].Width.Value.ToString());
+					width += (int)this.Columns[col].Width.Value;
 				}
 			}
 

@@ -153,7 +153,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 							} 
 
 							if ( this.SelectMode == SelectMode.NoSelectMode ){ 
-								recCell.Controls.Add ( new LiteralControl ( "<input tabindex=\"0\" type=\"check\" spare=\"spare\" style=\"width:0px;height=0px;border-width:0px 0px 0px 0px\"/>" ) ); 
+								recCell.Controls.Add ( new LiteralControl ( "<input tabindex=\"0\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>" ) ); 
 							} 
 							row.Cells.Add ( recCell ); 
 							recCell.Dispose();
@@ -341,7 +341,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 								break; 
 						} 
 						if ( this.SelectMode == SelectMode.NoSelectMode ){ 
-							recCell.Controls.Add ( new LiteralControl ( "<input tabindex=\"-1\" type=\"check\" spare=\"spare\" style=\"width:0px;height=0px;border-width:0px 0px 0px 0px\"/>" ) ); 
+							recCell.Controls.Add ( new LiteralControl ( "<input tabindex=\"-1\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>" ) ); 
 						} 
 						row.Cells.Add ( recCell ); 
 						recCell.Dispose();

@@ -290,7 +290,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                     for (int i = 0; i < s.Length; i++)
                     {
                         attribstr = s[i].Split(':')[0];
-                        attribstr2 = s[i].Split(':')[1];
+                        attribstr2 = s[i].Split(new char[] { ':' }, 2)[1];
                         tc.Style.Add(attribstr, attribstr2);
                     }
                 }
@@ -369,7 +369,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                     for (int i = 0; i < s.Length; i++)
                     {
                         attribstr = s[i].Split(':')[0];
-                        attribstr2 = s[i].Split(':')[1];
+                        attribstr2 = s[i].Split(new char[] { ':' }, 2)[1];
                         tr.Style.Add(attribstr, attribstr2);
                     }
 
@@ -745,13 +745,13 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                     for (int i = 0; i < s.Length; i++)
                     {
                         attribstr = s[i].Split(':')[0];
-                        attribstr2 = s[i].Split(':')[1];
+                        attribstr2 = s[i].Split(new char[] { ':' }, 2)[1];
                         tc.Style.Add(attribstr, attribstr2);
                     }
                 }
                 catch (Exception)
                 {
-                    tr.Style.Add(rc.Style, "");
+                    tc.Style.Add(rc.Style, "");
 
                 }
             }
@@ -778,7 +778,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             tc.Attributes["position"] = "4";
             #region 添加ID属性
             tc.ID = this.ID + "_Cell_" + count + "_" + col + "_" + row;
-            tc.Attributes["cellType"] = "Label";
+            tc.Attributes["cellType"] = rc.Type == CellType.Custom ? "Custom" : "Label";
             #endregion
             return tc;
         }

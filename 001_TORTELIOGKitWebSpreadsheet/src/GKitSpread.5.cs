@@ -91,7 +91,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 					for (int i = 0; i < styles.Length; i++)
 					{
 						st1 = styles[i].Split(':')[0];
-						st2 = styles[i].Split(':')[1];
+						st2 = styles[i].Split(new char[] { ':' }, 2)[1];
 						row.Style.Add(st1, st2);
 					}
 				}

@@ -290,7 +290,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
                 try {
                     for (int i = 0; i < styles.Length; i++) {
                         key = styles[i].Split(':')[0];
-                        val = styles[i].Split(':')[1];
+                        val = styles[i].Split(new char[] { ':' }, 2)[1];
                         tc.Style.Add(key, val);
                     }
                 } catch (Exception) {                    
@@ -440,7 +440,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 					cell = this.Record.Rows[i].Cells[j];
 
                     if (cell.IsVirtualCell()) {                        
-                        returnData.Append(ConstUtility.Punctuation.COMMA);
+                        returnData.Append(j == (Columns.Count - 1) ? string.Empty : ConstUtility.Punctuation.COMMA);
 					} else if (j == (Columns.Count - 1)) {
                         returnData.Append(cell.Type);
 					} else {

@@ -170,7 +170,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
               }
 
               if (this.SelectMode == SelectMode.NoSelectMode) {
-                datalCell.Controls.Add(new LiteralControl("<input tabindex=\"0\" type=\"check\" spare=\"spare\" style=\"width:0px;height=0px;border-width:0px 0px 0px 0px\"/>"));
+                datalCell.Controls.Add(new LiteralControl("<input tabindex=\"0\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>"));
               }
               row.Cells.Add(datalCell);
               datalCell.Dispose();
@@ -344,7 +344,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 break;
             }
             if (this.SelectMode == SelectMode.NoSelectMode) {
-              datalCell.Controls.Add(new LiteralControl("<input tabindex=\"-1\" type=\"check\" spare=\"spare\" style=\"width:0px;height=0px;border-width:0px 0px 0px 0px\"/>"));
+              datalCell.Controls.Add(new LiteralControl("<input tabindex=\"-1\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>"));
             }
             row.Cells.Add(datalCell);
             datalCell.Dispose();

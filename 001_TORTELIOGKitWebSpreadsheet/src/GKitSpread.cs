@@ -924,7 +924,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             int error = 0;
             foreach (HeaderRow headerRow in Header.Rows)
             {
-                if (Columns.Count != headerRow.Cells.Count)
+                if (error == 0 && Columns.Count != headerRow.Cells.Count)
                 {
                     error = 1;
                     output.Write(CreateErrorPage());
@@ -933,14 +933,14 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 
             foreach (RecordRow recordRow in Record.Rows)
             {
-                if (Columns.Count != recordRow.Cells.Count)
+                if (error == 0 && Columns.Count != recordRow.Cells.Count)
                 {
                     error = 1;
                     output.Write(CreateErrorPage());
                 }
             }
 
-            if (Columns.Count == 0 || (Header.Rows.Count == 0 && Record.Rows.Count == 0))
+            if (error == 0 && (Columns.Count == 0 || (Header.Rows.Count == 0 && Record.Rows.Count == 0)))
            {
                 error = 1;
                 output.Write(CreateEmptyPage());
