@@ -26,7 +26,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		/// レコード行の各行の背景色を設定します
 		/// </summary>
         [Browsable( true )]
-		[DefaultValue( typeof(Color), "White" )]
+		[DefaultValue( typeof(Color), "" )]
         [Category( "Appearance" )]
 		[Description( "レコードの行の背景色の設定です。" )]
 		[TypeConverter(typeof(WebColorConverter))]

@@ -1084,6 +1084,10 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 			_borderColor = ConstUtility.HtmlOutPutDefaultValue.Table.BORDER_COLOR;
 			_borderWidth = ConstUtility.HtmlOutPutDefaultValue.Table.BORDER_WIDTH;
 			_backColor = ConstUtility.HtmlOutPutDefaultValue.Table.BACK_COLOR;
+			_foreColor = ConstUtility.HtmlOutPutDefaultValue.Table.FORE_COLOR;
+			_cellBorderColor = ConstUtility.HtmlOutPutDefaultValue.Table.CELLBORDER_COLOR;
+			_cellBorderWidth = ConstUtility.HtmlOutPutDefaultValue.Table.CELLBORDER_WIDTH;
+			_cellBorderStyle = BorderStyle.NotSet;
 			_height = ConstUtility.HtmlOutPutDefaultValue.Table.HEIGHT;
 			_width = ConstUtility.HtmlOutPutDefaultValue.Table.WIDTH;
 			_controlStyle = new Style();
