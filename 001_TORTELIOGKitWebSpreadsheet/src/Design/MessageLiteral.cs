@@ -98,11 +98,13 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
                 System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 // GetManifestResourceStream returns null when no resource has this exact name, so
                 // the name must stay in step with the embedded file's namespace and path.
-                Stream stream = executingAssembly.GetManifestResourceStream("TORTELIO.GKit.Web.Spreadsheet.DesignForm.Messages.xml");
-                // IgnoreSchema reads the data into the typed tables of Messages without taking an
-                // inline schema from the XML, so data that does not fit those tables is not
-                // loaded.
-                message.ReadXml(stream, System.Data.XmlReadMode.IgnoreSchema);
+                using (Stream stream = executingAssembly.GetManifestResourceStream("TORTELIO.GKit.Web.Spreadsheet.DesignForm.Messages.xml"))
+                {
+                    // IgnoreSchema reads the data into the typed tables of Messages without taking
+                    // an inline schema from the XML, so data that does not fit those tables is not
+                    // loaded.
+                    message.ReadXml(stream, System.Data.XmlReadMode.IgnoreSchema);
+                }
 
                 //Hashtableを作成
 				this._messageHt = new Hashtable();

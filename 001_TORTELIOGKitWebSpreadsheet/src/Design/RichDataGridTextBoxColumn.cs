@@ -304,10 +304,11 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
 		{
 			GetColumnValueAtRow(source, rowNum);
 			
-			foreBrush = new SolidBrush(this._CellForeColor);
-			backBrush = new SolidBrush(this._CellBackColor);
-
-			base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+			using (foreBrush = new SolidBrush(this._CellForeColor))
+			using (backBrush = new SolidBrush(this._CellBackColor))
+			{
+				base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+			}
 		}
 	}
 }

@@ -62,6 +62,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
             this._gkitDesigner = new GKitDesigner();
             this._gkitDesigner.SpreadSheet = this._control;
             this._gkitDesigner.ShowDialog();
+            this._gkitDesigner.Dispose();
             this._gkitDesigner = null;
         }
 
