@@ -8,7 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Starts the sample site as the README does (002_FeaturesSample/serve.sh) and stops it afterwards.
+// Starts the sample site as the README does (FeaturesSample/serve.sh) and stops it afterwards.
 public class Site : IDisposable
 {
     public readonly string Url = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("PORT") ?? "8080") + "/";
@@ -21,7 +21,7 @@ public class Site : IDisposable
     {
         string root = AppDomain.CurrentDomain.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "GKit.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-        using (var process = Process.Start(new ProcessStartInfo("bash", "002_FeaturesSample/serve.sh " + command) { UseShellExecute = false, WorkingDirectory = root }))
+        using (var process = Process.Start(new ProcessStartInfo("bash", "FeaturesSample/serve.sh " + command) { UseShellExecute = false, WorkingDirectory = root }))
         {
             process.WaitForExit();
             Assert.Equal(0, process.ExitCode);
