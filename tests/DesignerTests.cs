@@ -31,7 +31,7 @@ public class DesignerTests
         Assert.Equal(SpanError.BorderError, grid.RightSpan(0, 0));
         Assert.Equal(SpanError.BorderError, grid.RightSpan(0, 1));
         Assert.Equal(SpanError.DivideError, grid.RightSpan(0, 4));
-        Assert.Equal(SpanError.Success, grid.ButtomSpan(0, 3));
+        Assert.Equal(SpanError.Success, grid.BottomSpan(0, 3));
         Assert.Equal(2, grid.Cells[0, 3].RowSpan);
         Assert.True(grid.RefreshSpanInfo());
         Assert.Equal(SpanError.OverlapError, grid.RightSpan(0, 2));

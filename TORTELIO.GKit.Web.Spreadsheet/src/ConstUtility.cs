@@ -157,7 +157,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 				public static readonly string FORE_COLOR_NAME = "ForeColor";
 				public static readonly string ODD_BACK_COLOR_NAME = "OddBackColor";
 				public static readonly string EVEN_BACK_COLOR_NAME = "EvenBackColor";
-				public static readonly string COLUNM_NAME = "col";
+				public static readonly string COLUMN_NAME = "col";
 				public static readonly string SORT_NAME = "sort";
 				public static readonly string RECORD_ROW_NAME = "recordrow";
 				public static readonly string RECORD_CONFIG_NAME = "recordconfig";

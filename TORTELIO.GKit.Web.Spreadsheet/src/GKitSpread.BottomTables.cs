@@ -107,7 +107,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 							recCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME] = this.ID+"_"+p.ToString()+"_"+q.ToString();
 							string name = recCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME]; 
 							string tooltip = ""; 
-							bool ImgProcessed = true; 
+							bool firstCheck = true; 
 
 							//create control.
 							CellType celltype = this.Record.Rows[p].Cells[q].Type; 
@@ -121,7 +121,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 									break; 
 								case CellType.RadioButton: 
 									name = this.ID+"_Check_"+p.ToString()+"_"+q.ToString(); 
-									LiteralControl radio = CreateRadioButton ( r, q, p, name, ImgProcessed ); 
+									LiteralControl radio = CreateRadioButton ( r, q, p, name, firstCheck ); 
 									recCell.Controls.Add ( radio ); 
 									radio.Dispose();
 									break; 
@@ -308,8 +308,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 								break; 
 							case CellType.RadioButton: 
 								name = this.ID+"_Check_"+p.ToString()+"_"+q.ToString(); 
-								bool ImgProcessed = true; 
-								LiteralControl radio = this.CreateRadioButton ( r, q, p, name, ImgProcessed ); 
+								bool firstCheck = true; 
+								LiteralControl radio = this.CreateRadioButton ( r, q, p, name, firstCheck ); 
 								recCell.Controls.Add ( radio ); 
 								radio.Dispose();
 								break; 

@@ -24,7 +24,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
       BaseTable thisTable = new BaseTable();
       TableRow row;
       TableHeaderCell cell,headerCell;
-      TableCell datalCell;
+      TableCell dataCell;
       CellType cellType;
       Control ctl;
       TableHeaderCell resizeCell;
@@ -129,28 +129,28 @@ namespace TORTELIO.GKit.Web.Spreadsheet
               row.Cells.Add(cell);
               cell.Dispose();
             } else {
-              datalCell = this.CreateRecordCell(rcidx,j,row,i);
-              datalCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME] = this.ID + "_" + i + "_" + j;
+              dataCell = this.CreateRecordCell(rcidx,j,row,i);
+              dataCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME] = this.ID + "_" + i + "_" + j;
 
-              ctlID = datalCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME];
+              ctlID = dataCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME];
               cellType = this.Record.Rows[i].Cells[j].Type;
               switch (cellType) {
                 case CellType.CheckBox:
                   ctlID = this.ID + "_Check_" + i + "_" + j;
                   ltl = this.CreateCheckBox(rcidx,j,i,ctlID);
-                  datalCell.Controls.Add(ltl);
+                  dataCell.Controls.Add(ltl);
                   ltl.Dispose();
                   break;
                 case CellType.RadioButton:
                   ctlID = this.ID + "_Check_" + i + "_" + j;
                   ltl = this.CreateRadioButton(rcidx,j,i,ctlID,isFirst);
-                  datalCell.Controls.Add(ltl);
+                  dataCell.Controls.Add(ltl);
                   ltl.Dispose();
                   break;
                 case CellType.DropDownList:
                   ctlID = this.ID + "_Select_" + i + "_" + j;
                   ltl = this.CreateSelect(rcidx,j,i,ctlID);
-                  datalCell.Controls.Add(ltl);
+                  dataCell.Controls.Add(ltl);
                   ltl.Dispose();
                   break;
                 default:
@@ -160,25 +160,25 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                   if (cellType == CellType.Text && this.SelectMode == SelectMode.NoSelectMode) {
                     ctlID = this.ID + "_Text_" + i + "_" + j;
                     LiteralControl rtn = this.CreateTextBox(i,j,rcidx,ctlID,whatMousedown);
-                    datalCell.Controls.Add(rtn);
+                    dataCell.Controls.Add(rtn);
                     ctl.Dispose();
                   } else {
-                    datalCell.Controls.Add(ctl);
+                    dataCell.Controls.Add(ctl);
                     ctl.Dispose();
                   }
                   break;
               }
 
               if (this.SelectMode == SelectMode.NoSelectMode) {
-                datalCell.Controls.Add(new LiteralControl("<input tabindex=\"0\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>"));
+                dataCell.Controls.Add(new LiteralControl("<input tabindex=\"0\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>"));
               }
-              row.Cells.Add(datalCell);
-              datalCell.Dispose();
+              row.Cells.Add(dataCell);
+              dataCell.Dispose();
               if (!this.Record.Rows[i].Cells[j].IsVirtualCell()) {
                 if (this.Record.Rows[i].Cells[j].Type != CellType.Text || this.SelectMode != SelectMode.NoSelectMode) {
                   if (this.Record.Rows[i].Cells[j].Type != CellType.Custom) {
                     ltl = this.CreateTextHidden(i,j,rcidx);
-                    datalCell.Controls.Add(ltl);
+                    dataCell.Controls.Add(ltl);
                     ltl.Dispose();
                   }
                 }
@@ -187,7 +187,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
               if (!this.Record.Rows[i].Cells[j].IsVirtualCell()) {
                 if (this.Record.Rows[i].Cells[j].Type == CellType.Text && this.SelectMode == SelectMode.NoSelectMode || this.Record.Rows[i].Cells[j].Type == CellType.CheckBox || this.Record.Rows[i].Cells[j].Type == CellType.RadioButton || this.Record.Rows[i].Cells[j].Type == CellType.DropDownList) {
                   ltl = this.CreateValueHidden(i,j,rcidx);
-                  datalCell.Controls.Add(ltl);
+                  dataCell.Controls.Add(ltl);
                   ltl.Dispose();
                 }
               }
@@ -196,7 +196,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 if (this.Record.Rows[i].Cells[j].Type == CellType.HyperLink) {
                   ltl = this.CreateNavigateUrlHidden(i,j,rcidx);
                   if (ltl != null) {
-                    datalCell.Controls.Add(ltl);
+                    dataCell.Controls.Add(ltl);
                     ltl.Dispose();
                   }
                 }
@@ -206,7 +206,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 if (this.Record.Rows[i].Cells[j].Type == CellType.Button) {
                   ltl = this.CreateButtonEnabledHidden(i,j,rcidx);
                   if (ltl != null) {
-                    datalCell.Controls.Add(ltl);
+                    dataCell.Controls.Add(ltl);
                     ltl.Dispose();
                   }
                 }
@@ -229,7 +229,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 
       BaseTable thisTable = new BaseTable();
       TableRow row;
-      TableCell datalCell;
+      TableCell dataCell;
       CellType cellType;
       Control ctl;
       LiteralControl ltl;
@@ -304,25 +304,25 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 
           // データセルを追加
           for (int j = _fixCol + _headerCol;j <= Columns.Count - 1 ; j++) {
-            datalCell = CreateRecordCell(rcidx,j,row,i);
+            dataCell = CreateRecordCell(rcidx,j,row,i);
             cellType = this.Record.Rows[i].Cells[j].Type;
             switch (cellType) {
               case CellType.CheckBox:
                 ctlID = this.ID + "_Check_" + i + "_" + j;
                 ltl = this.CreateCheckBox(rcidx,j,i,ctlID);
-                datalCell.Controls.Add(ltl);
+                dataCell.Controls.Add(ltl);
                 ltl.Dispose();
                 break;
               case CellType.RadioButton:
                 ctlID = this.ID + "_Check_" + i + "_" + j;
                 ltl = this.CreateRadioButton(rcidx,j,i,ctlID,isFirst);
-                datalCell.Controls.Add(ltl);
+                dataCell.Controls.Add(ltl);
                 ltl.Dispose();
                 break;
               case CellType.DropDownList:
                 ctlID = this.ID + "_Select_" + i + "_" + j;
                 ltl = this.CreateSelect(rcidx,j,i,ctlID);
-                datalCell.Controls.Add(ltl);
+                dataCell.Controls.Add(ltl);
                 ltl.Dispose();
                 break;
               default:
@@ -332,27 +332,27 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 if (cellType == CellType.Text && this.SelectMode == SelectMode.NoSelectMode) {
                   ctlID = this.ID + "_Text_" + i + "_" + j;
                   LiteralControl rtn = this.CreateTextBox(i,j,rcidx,ctlID,whatMousedown);
-                  datalCell.Controls.Add(rtn);
+                  dataCell.Controls.Add(rtn);
                   ctl.Dispose();
                 } else {
                   if (cellType == CellType.Custom) {
-                    datalCell.Attributes["cellType"] = "Custom";
+                    dataCell.Attributes["cellType"] = "Custom";
                   }
-                  datalCell.Controls.Add(ctl);
+                  dataCell.Controls.Add(ctl);
                   ctl.Dispose();
                 }
                 break;
             }
             if (this.SelectMode == SelectMode.NoSelectMode) {
-              datalCell.Controls.Add(new LiteralControl("<input tabindex=\"-1\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>"));
+              dataCell.Controls.Add(new LiteralControl("<input tabindex=\"-1\" type=\"check\" spare=\"spare\" style=\"width:0px;height:0px;border-width:0px 0px 0px 0px\"/>"));
             }
-            row.Cells.Add(datalCell);
-            datalCell.Dispose();
+            row.Cells.Add(dataCell);
+            dataCell.Dispose();
             if (!this.Record.Rows[i].Cells[j].IsVirtualCell()) {
               if (this.Record.Rows[i].Cells[j].Type != CellType.Text || this.SelectMode != SelectMode.NoSelectMode) {
                 if (this.Record.Rows[i].Cells[j].Type != CellType.Custom) {
                   ltl = this.CreateTextHidden(i,j,rcidx);
-                  datalCell.Controls.Add(ltl);
+                  dataCell.Controls.Add(ltl);
                   ltl.Dispose();
                 }
               }
@@ -361,7 +361,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             if (!this.Record.Rows[i].Cells[j].IsVirtualCell()) {
               if (this.Record.Rows[i].Cells[j].Type == CellType.Text && this.SelectMode == SelectMode.NoSelectMode || this.Record.Rows[i].Cells[j].Type == CellType.CheckBox || this.Record.Rows[i].Cells[j].Type == CellType.RadioButton || this.Record.Rows[i].Cells[j].Type == CellType.DropDownList) {
                 ltl = this.CreateValueHidden(i,j,rcidx);
-                datalCell.Controls.Add(ltl);
+                dataCell.Controls.Add(ltl);
                 ltl.Dispose();
               }
             }
@@ -370,7 +370,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
               if (this.Record.Rows[i].Cells[j].Type == CellType.HyperLink) {
                 ltl = this.CreateNavigateUrlHidden(i,j,rcidx);
                 if (ltl != null) {
-                  datalCell.Controls.Add(ltl);
+                  dataCell.Controls.Add(ltl);
                   ltl.Dispose();
                 }
               }
@@ -380,7 +380,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
               if (this.Record.Rows[i].Cells[j].Type == CellType.Button) {
                 ltl = this.CreateButtonEnabledHidden(i,j,rcidx);
                 if (ltl != null) {
-                  datalCell.Controls.Add(ltl);
+                  dataCell.Controls.Add(ltl);
                   ltl.Dispose();
                 }
               }

@@ -725,7 +725,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             {
                 tc.Style.Add("FONT-WEIGHT", "normal");
             }
-            tc.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.COLUNM_NAME] = col.ToString();
+            tc.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.COLUMN_NAME] = col.ToString();
             tc.Attributes["row"] = count.ToString();
             tc.Attributes["rec"] = row.ToString();
             if (rc.IsVirtualCell()) 

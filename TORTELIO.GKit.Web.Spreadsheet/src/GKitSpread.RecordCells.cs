@@ -270,7 +270,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
             this.CompareFont(this.Font, this.Record.Rows[count].Font, cell.Font, tc.Font);
             #endregion
 
-            tc.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.COLUNM_NAME] = col.ToString();
+            tc.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.COLUMN_NAME] = col.ToString();
             tc.Attributes["row"] = count.ToString();
             tc.Attributes["rec"] = row.ToString();
 		

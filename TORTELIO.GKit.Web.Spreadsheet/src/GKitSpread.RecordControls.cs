@@ -444,8 +444,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 
 
 			//イベント発生スクリプト
-			string scipt = "document.all." + this.ID + ".face.__onDropDownListChangeE()";
-			select.Text = select.Text.Replace("#onchange#", scipt);
+			string script = "document.all." + this.ID + ".face.__onDropDownListChangeE()";
+			select.Text = select.Text.Replace("#onchange#", script);
 
 			//有効かどうかの設定
 
@@ -483,7 +483,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 			return select;
 		}
 
-		private LiteralControl CreateRadioButton(int row, int col, int count, string ID, bool fristCheck)
+		private LiteralControl CreateRadioButton(int row, int col, int count, string ID, bool firstCheck)
 		{
 			LiteralControl radio = new LiteralControl();
 			string st = string.Empty;
@@ -492,10 +492,10 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 			text = System.Web.HttpUtility.HtmlEncode(GetRecordCellText(cell, row));
 			if (GetRecordCellCheck(cell, row))
 			{
-				if (fristCheck)
+				if (firstCheck)
 				{
 					st = "checked";
-					fristCheck = false;
+					firstCheck = false;
 				}
 			}
 			if (cell.NoBreak)
@@ -553,8 +553,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 				radio.Text = radio.Text.Replace("#class#", "");
 			}
 
-			string scipt = "document.all." + this.ID + ".face.__onRadioButtonChangeE()";
-			radio.Text = radio.Text.Replace("#onclick#", scipt);
+			string script = "document.all." + this.ID + ".face.__onRadioButtonChangeE()";
+			radio.Text = radio.Text.Replace("#onclick#", script);
 
 			if (cell.Items.Count > row && !cell.Items[row].Enabled || ((!cell.Enabled || Record.Rows[count].Items.Count > row && !Record.Rows[count].Items[row].Enabled || Record.Rows[count].Enabled == false)))
 			{
@@ -632,8 +632,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 				check.Text = check.Text.Replace("#class#", "");
 			}
 
-			string scipt = "document.all." + this.ID + ".face.__onCheckBoxChangeE()";
-			check.Text = check.Text.Replace("#onclick#", scipt);
+			string script = "document.all." + this.ID + ".face.__onCheckBoxChangeE()";
+			check.Text = check.Text.Replace("#onclick#", script);
 
 			if (cell.Items.Count > row && !cell.Items[row].Enabled || ((!cell.Enabled || Record.Rows[count].Items.Count > row && !Record.Rows[count].Items[row].Enabled || Record.Rows[count].Enabled == false)))
 			{
@@ -723,8 +723,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 			}
 
 
-			string scipt = "document.all." + this.ID + ".face.__onTextChangeE()";
-			textBox.Text = textBox.Text.Replace("#onpropertychange#", scipt);
+			string script = "document.all." + this.ID + ".face.__onTextChangeE()";
+			textBox.Text = textBox.Text.Replace("#onpropertychange#", script);
 			textBox.Text = textBox.Text.Replace("#value#", System.Web.HttpUtility.HtmlEncode(text));
 			return textBox;
 

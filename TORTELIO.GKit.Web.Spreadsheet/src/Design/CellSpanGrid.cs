@@ -179,7 +179,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
 			return SpanError.Success;
 		}
 
-		public SpanError ButtomSpan(int row, int col)
+		public SpanError BottomSpan(int row, int col)
 		{
 			int count = Cells[row, col].RowSpan; 
 

@@ -62,7 +62,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 		private System.Windows.Forms.Button decisionButton;
 		/// <summary>
 		/// Cell grid of _headerRowCount rows by _columnCount columns whose spans mirror the clone's
-		/// header cells. The header span buttons rely on its RightSpan, ButtomSpan and CancelSpan
+		/// header cells. The header span buttons rely on its RightSpan, BottomSpan and CancelSpan
 		/// results.
 		/// </summary>
 		private TORTELIO.GKit.Web.Spreadsheet.Design.CellSpanGrid headerCellGrid;
@@ -73,7 +73,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 		private TORTELIO.GKit.Web.Spreadsheet.Design.DesignGrid headerRowGrid;
 		private System.Windows.Forms.Button headerRemoveAllButton;
 		private System.Windows.Forms.Button headerRemoveButton;
-		private System.Windows.Forms.Button headerButtomSpanButton;
+		private System.Windows.Forms.Button headerBottomSpanButton;
 		private System.Windows.Forms.Button headerRightSpanButton;
 		/// <summary>
 		/// The header and record row spinners allow at most 9 rows each, which limits the height of
@@ -92,7 +92,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 		private TORTELIO.GKit.Web.Spreadsheet.Design.DesignGrid recordRowGrid;
 		private System.Windows.Forms.Button recordRemoveAllButton;
 		private System.Windows.Forms.Button recordRemoveButton;
-		private System.Windows.Forms.Button recordButtomSpanButton;
+		private System.Windows.Forms.Button recordBottomSpanButton;
 		private System.Windows.Forms.NumericUpDown recordRowCountText;
 		/// <summary>
 		/// Copy and paste are shared by all five grids. Their handlers choose the target from
@@ -194,7 +194,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.headerRowGrid = new TORTELIO.GKit.Web.Spreadsheet.Design.DesignGrid();
 			this.headerRemoveAllButton = new System.Windows.Forms.Button();
 			this.headerRemoveButton = new System.Windows.Forms.Button();
-			this.headerButtomSpanButton = new System.Windows.Forms.Button();
+			this.headerBottomSpanButton = new System.Windows.Forms.Button();
 			this.headerRightSpanButton = new System.Windows.Forms.Button();
 			this.headerRowCountText = new System.Windows.Forms.NumericUpDown();
 			this.label4 = new System.Windows.Forms.Label();
@@ -203,7 +203,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.recordRowGrid = new TORTELIO.GKit.Web.Spreadsheet.Design.DesignGrid();
 			this.recordRemoveAllButton = new System.Windows.Forms.Button();
 			this.recordRemoveButton = new System.Windows.Forms.Button();
-			this.recordButtomSpanButton = new System.Windows.Forms.Button();
+			this.recordBottomSpanButton = new System.Windows.Forms.Button();
 			this.recordRightSpanButton = new System.Windows.Forms.Button();
 			this.recordRowCountText = new System.Windows.Forms.NumericUpDown();
 			this.label5 = new System.Windows.Forms.Label();
@@ -342,7 +342,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.groupBox2.Controls.Add(this.headerRowGrid);
 			this.groupBox2.Controls.Add(this.headerRemoveAllButton);
 			this.groupBox2.Controls.Add(this.headerRemoveButton);
-			this.groupBox2.Controls.Add(this.headerButtomSpanButton);
+			this.groupBox2.Controls.Add(this.headerBottomSpanButton);
 			this.groupBox2.Controls.Add(this.headerRightSpanButton);
 			this.groupBox2.Controls.Add(this.headerRowCountText);
 			this.groupBox2.Controls.Add(this.label4);
@@ -411,14 +411,14 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.headerRemoveButton.Text = "結合解除";
 			this.headerRemoveButton.Click += new System.EventHandler(this.headerRemoveButton_Click);
 			// 
-			// headerButtomSpanButton
+			// headerBottomSpanButton
 			// 
-			this.headerButtomSpanButton.Location = new System.Drawing.Point(184, 16);
-			this.headerButtomSpanButton.Name = "headerButtomSpanButton";
-			this.headerButtomSpanButton.Size = new System.Drawing.Size(75, 20);
-			this.headerButtomSpanButton.TabIndex = 3;
-			this.headerButtomSpanButton.Text = "下結合";
-			this.headerButtomSpanButton.Click += new System.EventHandler(this.headerButtomSpanButton_Click);
+			this.headerBottomSpanButton.Location = new System.Drawing.Point(184, 16);
+			this.headerBottomSpanButton.Name = "headerBottomSpanButton";
+			this.headerBottomSpanButton.Size = new System.Drawing.Size(75, 20);
+			this.headerBottomSpanButton.TabIndex = 3;
+			this.headerBottomSpanButton.Text = "下結合";
+			this.headerBottomSpanButton.Click += new System.EventHandler(this.headerBottomSpanButton_Click);
 			// 
 			// headerRightSpanButton
 			// 
@@ -456,7 +456,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.groupBox3.Controls.Add(this.recordRowGrid);
 			this.groupBox3.Controls.Add(this.recordRemoveAllButton);
 			this.groupBox3.Controls.Add(this.recordRemoveButton);
-			this.groupBox3.Controls.Add(this.recordButtomSpanButton);
+			this.groupBox3.Controls.Add(this.recordBottomSpanButton);
 			this.groupBox3.Controls.Add(this.recordRightSpanButton);
 			this.groupBox3.Controls.Add(this.recordRowCountText);
 			this.groupBox3.Controls.Add(this.label5);
@@ -525,14 +525,14 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 			this.recordRemoveButton.Text = "結合解除";
 			this.recordRemoveButton.Click += new System.EventHandler(this.recordRemoveButton_Click);
 			// 
-			// recordButtomSpanButton
+			// recordBottomSpanButton
 			// 
-			this.recordButtomSpanButton.Location = new System.Drawing.Point(184, 16);
-			this.recordButtomSpanButton.Name = "recordButtomSpanButton";
-			this.recordButtomSpanButton.Size = new System.Drawing.Size(75, 20);
-			this.recordButtomSpanButton.TabIndex = 3;
-			this.recordButtomSpanButton.Text = "下結合";
-			this.recordButtomSpanButton.Click += new System.EventHandler(this.recordButtomSpanButton_Click);
+			this.recordBottomSpanButton.Location = new System.Drawing.Point(184, 16);
+			this.recordBottomSpanButton.Name = "recordBottomSpanButton";
+			this.recordBottomSpanButton.Size = new System.Drawing.Size(75, 20);
+			this.recordBottomSpanButton.TabIndex = 3;
+			this.recordBottomSpanButton.Text = "下結合";
+			this.recordBottomSpanButton.Click += new System.EventHandler(this.recordBottomSpanButton_Click);
 			// 
 			// recordRightSpanButton
 			// 
@@ -1146,12 +1146,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
             this.recordRowGrid.AddControl(this.copyButton);
             this.recordRowGrid.AddControl(this.pasteButton);
             this.headerCellGrid.AddControl(this.headerRightSpanButton);
-            this.headerCellGrid.AddControl(this.headerButtomSpanButton);
+            this.headerCellGrid.AddControl(this.headerBottomSpanButton);
             this.headerCellGrid.AddControl(this.headerRemoveButton);
             this.headerCellGrid.AddControl(this.copyButton);
             this.headerCellGrid.AddControl(this.pasteButton);
             this.recordCellGrid.AddControl(this.recordRightSpanButton);
-            this.recordCellGrid.AddControl(this.recordButtomSpanButton);
+            this.recordCellGrid.AddControl(this.recordBottomSpanButton);
             this.recordCellGrid.AddControl(this.recordRemoveButton);
             this.recordCellGrid.AddControl(this.copyButton);
             this.recordCellGrid.AddControl(this.pasteButton);
@@ -1416,17 +1416,17 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 		}
 
 		/// <summary>
-		/// Bottom merge works the same way: ButtomSpan decides, and RowSpan grows by one, so a 1×1
+		/// Bottom merge works the same way: BottomSpan decides, and RowSpan grows by one, so a 1×1
 		/// cell becomes 2 rows tall.
 		/// </summary>
-		private void headerButtomSpanButton_Click(object sender, System.EventArgs e) {
+		private void headerBottomSpanButton_Click(object sender, System.EventArgs e) {
             this.statusBar1.Text = string.Empty;
             if (this.headerCellGrid.JustFocused) {
                 int rowCount, columnCount;
                 DataGridCell realCell = this.headerCellGrid.RealCell;
                 rowCount = realCell.RowNumber;
                 columnCount = this.headerCellGrid.RealCell.ColumnNumber;
-                SpanError spanError = this.headerCellGrid.ButtomSpan(rowCount, columnCount);
+                SpanError spanError = this.headerCellGrid.BottomSpan(rowCount, columnCount);
                 if (spanError == SpanError.Success) {
                     this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].RowSpan += 1;
                     this.headerCellGrid.RefreshSpanInfo();
@@ -1501,17 +1501,17 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 		}
 
 		/// <summary>
-		/// Record counterpart of headerButtomSpanButton_Click, adding one to RowSpan after
-		/// ButtomSpan reports SpanError.Success.
+		/// Record counterpart of headerBottomSpanButton_Click, adding one to RowSpan after
+		/// BottomSpan reports SpanError.Success.
 		/// </summary>
-		private void recordButtomSpanButton_Click(object sender, System.EventArgs e) {
+		private void recordBottomSpanButton_Click(object sender, System.EventArgs e) {
             this.statusBar1.Text = string.Empty;
             if (this.recordCellGrid.JustFocused) {
                 int rowCount, columnCount;
                 DataGridCell realCell = this.recordCellGrid.RealCell;
                 rowCount = realCell.RowNumber;
                 columnCount = this.recordCellGrid.RealCell.ColumnNumber;
-                SpanError spanError = this.recordCellGrid.ButtomSpan(rowCount, columnCount);
+                SpanError spanError = this.recordCellGrid.BottomSpan(rowCount, columnCount);
                 if (spanError == SpanError.Success) {
                     this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].RowSpan += 1;
                     this.recordCellGrid.RefreshSpanInfo();

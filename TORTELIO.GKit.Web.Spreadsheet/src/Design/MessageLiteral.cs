@@ -79,7 +79,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
             /// <summary>
             /// 致命的エラーメッセージ
             /// </summary>
-            FatelErr, // メッセージの分類：致命的エラーメッセージ 
+            FatalErr, // メッセージの分類：致命的エラーメッセージ 
             /// <summary>
             /// その他の分類
             /// </summary>
@@ -142,7 +142,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design
                             break;
                         case "ERROR"  : wkErrLevel = Category.Err;
                             break;
-                        case "FATAL"       : wkErrLevel = Category.FatelErr;
+                        case "FATAL"       : wkErrLevel = Category.FatalErr;
                             break;
                         default: wkErrLevel = Category.Other;
                             break;
