@@ -27,7 +27,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 				table.CellPadding = this.CellPadding; 
 			} 
 			else{ 
-				table.CellPadding = 1; 
+				table.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING; 
 			} 
 			StringBuilder colGroup = new StringBuilder(); 
 			colGroup.Append ( "<colgroup>" ); 
@@ -236,10 +236,10 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 			} 
 			else{
 				 
-				table.CellPadding = 1; 
+				table.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING; 
 			} 
 
-			int borderSize = int.Parse  (((double)(this.CellBorderWidth.Value)).ToString()) - 2; 
+			int borderSize = int.Parse  (this.CellBorderWidth.Value.ToString()) - 2; 
 			if ( borderSize <= 0 ){ 
 				borderSize = 1; 
 			} 

@@ -914,7 +914,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             }
             else
             {
-                tableTopLeftDiv.CellPadding = 1;
+                tableTopLeftDiv.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
             }
 
             // TableRowオブジェクトとTableCellオブジェクトを作成
@@ -990,7 +990,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             }
             else
             {
-                tableTopRightDiv.CellPadding = 1;
+                tableTopRightDiv.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
             }
 
             // TableRowオブジェクトとTableCellオブジェクトを作成

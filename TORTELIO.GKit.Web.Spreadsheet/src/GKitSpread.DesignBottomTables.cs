@@ -40,7 +40,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
       if (this.CellPadding >= 0) {
         thisTable.CellPadding = this.CellPadding;
       } else {
-        thisTable.CellPadding = 1;
+        thisTable.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
       }
 
 
@@ -243,12 +243,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet
       if (this.CellPadding >= 0) {
         thisTable.CellPadding = this.CellPadding;
       } else {
-        thisTable.CellPadding = 1;
+        thisTable.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
       }
 
 
 
-      int border = int.Parse(((Unit)this.CellBorderWidth).Value.ToString()) - 2;
+      int border = int.Parse(this.CellBorderWidth.Value.ToString()) - 2;
       if (border <= 0) {
         border = 1;
       }

@@ -650,7 +650,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
                     #endregion
                         recordconfig.Append(cell.Restriction);
                     recordconfig.Append(ConstUtility.Punctuation.COMMA);
-                        recordconfig.Append(this.encodeRecordConfig(cell.Format));
+                        recordconfig.Append(this.EncodeRecordConfig(cell.Format));
                     recordconfig.Append(ConstUtility.Punctuation.COMMA);
                         recordconfig.Append(cell.ImeMode);
                     recordconfig.Append(ConstUtility.Punctuation.COMMA);
@@ -681,9 +681,9 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
                     }
 
                     recordconfig.Append(ConstUtility.Punctuation.COMMA);
-                        recordconfig.Append(this.encodeRecordConfig(cell.RealFormat));
+                        recordconfig.Append(this.EncodeRecordConfig(cell.RealFormat));
                     recordconfig.Append(ConstUtility.Punctuation.COMMA);
-                        recordconfig.Append(this.encodeRecordConfig(cell.ViewFormat));
+                        recordconfig.Append(this.EncodeRecordConfig(cell.ViewFormat));
                     recordconfig.Append(ConstUtility.Punctuation.COMMA);
 
                         recordconfig.Append(cell.AllowCopy ? ConstUtility.Punctuation.ONE : ConstUtility.Punctuation.ZERO_STRING);
@@ -712,7 +712,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 
 		}
 
-		private string encodeRecordConfig(string value) {
+		private string EncodeRecordConfig(string value) {
             value = value.Replace("@", "@@");
             value = value.Replace(",", "@c");
             value = value.Replace("~", "@n");

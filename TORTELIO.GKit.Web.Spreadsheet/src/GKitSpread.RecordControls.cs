@@ -28,7 +28,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 
 			row.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME] = rr.Name;
 
-			#region Evenheight
+			#region Height
 			if (rr.Items.Count > rec && !rr.Items[rec].Height.IsEmpty)
 			{
 				row.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.HEIGHT_NAME] = rr.Items[rec].Height.ToString();
@@ -114,7 +114,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 
 		#endregion
 
-		#region ScriptFactory
+		#region CreateRecordControl
 
 		private Control CreateRecordControl(CellType type, int row, int col, int count)
 		{

@@ -140,7 +140,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 				this._recordCnt = this.RecordCount;
 			}
 
-			BaseTable resultTable = CreateGkitTable();
+			BaseTable resultTable = CreateGKitTable();
 
 			BaseTable tableTopLeft;
 			BaseTable tableTopRight;
@@ -292,7 +292,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		/// <summary>
 		/// GKitスプレッドテーブルを作成する
 		/// </summary>
-		private BaseTable CreateGkitTable() 
+		private BaseTable CreateGKitTable() 
 		{
 			// GKitスプレッドテーブル
 			BaseTable table = new BaseTable();
@@ -544,7 +544,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 			}
 			else 
 			{
-				topLeftTable.CellPadding = 1;
+				topLeftTable.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
 			}
 			
 			TableRow row;
@@ -620,7 +620,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 			}
 			else 
 			{
-				topRightTable.CellPadding = 1;
+				topRightTable.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
 			}
 
 

@@ -23,7 +23,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
         private string _name = string.Empty;
         private string _text = string.Empty;
         private bool _check;
-        private int _select = -1;
+        private int _select = ConstUtility.ControlClassDefaultValue.SELECT;
         private Color _backColor = Color.Empty;
         private IDictionary _backColorItems = new Hashtable();
         private Color _evenBackColor = Color.Empty;
@@ -993,7 +993,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 
             this._check = false;
 
-            this._select = -1;
+            this._select = ConstUtility.ControlClassDefaultValue.SELECT;
 
             this._backColor = Color.Empty;
 

@@ -144,7 +144,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 		/// <summary>
 		/// データのコピー領域です
 		/// </summary>
-		private object _formClibroad;
+		private object _formClipboard;
 
 		/// <summary>
         /// DesignToolFormを初期化します
@@ -1563,7 +1563,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
 
 		#region Copy Paste
 		/// <summary>
-		/// Stores the selected column, row or cell of the clone in _formClibroad. The first grid
+		/// Stores the selected column, row or cell of the clone in _formClipboard. The first grid
 		/// with JustFocused set wins, in this order: column, header row, record row, header cell,
 		/// record cell. Nothing is stored when no grid is flagged or the flagged grid is empty. The
 		/// status message shows zero-based positions, such as "2列" or "(0, 3)セル".
@@ -1580,7 +1580,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                     return;
                 }
                 // A column copy is keyed by the column number alone.
-                this._formClibroad = this._clsSpreadSheet.Columns[this.columnGrid.CurrentCell.ColumnNumber];
+                this._formClipboard = this._clsSpreadSheet.Columns[this.columnGrid.CurrentCell.ColumnNumber];
                 MessageLiteral.ShowStatusBar("INF.INFMSG003", this.columnGrid.CurrentCell.ColumnNumber + "列", this.statusBar1);
                 this.columnGrid.Focus();
                 return;
@@ -1593,7 +1593,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 if (this.headerRowGrid.ColumnCount == 0) {
                     return;
                 }
-                this._formClibroad = this._clsSpreadSheet.Header.Rows[this.headerRowGrid.CurrentCell.RowNumber];
+                this._formClipboard = this._clsSpreadSheet.Header.Rows[this.headerRowGrid.CurrentCell.RowNumber];
                 MessageLiteral.ShowStatusBar("INF.INFMSG003", this.headerRowGrid.CurrentCell.RowNumber + "行", this.statusBar1);
                 this.headerRowGrid.Focus();
                 return;
@@ -1606,7 +1606,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 if (this.recordRowGrid.ColumnCount == 0) {
                     return;
                 }
-                this._formClibroad = this._clsSpreadSheet.Record.Rows[this.recordRowGrid.CurrentCell.RowNumber];
+                this._formClipboard = this._clsSpreadSheet.Record.Rows[this.recordRowGrid.CurrentCell.RowNumber];
                 MessageLiteral.ShowStatusBar("INF.INFMSG003", this.recordRowGrid.CurrentCell.RowNumber + "行", this.statusBar1);
                 this.recordRowGrid.Focus();
                 return;
@@ -1621,7 +1621,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 }
                 // A cell copy also carries the cell's spans, but pasting restores the target's own
                 // spans afterwards.
-                this._formClibroad = this._clsSpreadSheet.Header.Rows[this.headerCellGrid.CurrentCell.RowNumber].Cells[this.headerCellGrid.CurrentCell.ColumnNumber];
+                this._formClipboard = this._clsSpreadSheet.Header.Rows[this.headerCellGrid.CurrentCell.RowNumber].Cells[this.headerCellGrid.CurrentCell.ColumnNumber];
                 MessageLiteral.ShowStatusBar("INF.INFMSG003", "(" + this.headerCellGrid.CurrentCell.RowNumber + ", " + this.headerCellGrid.CurrentCell.ColumnNumber + ")セル", this.statusBar1);
                 this.headerCellGrid.Focus();
                 return;
@@ -1634,21 +1634,21 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 if (this.recordCellGrid.ColumnCount == 0) {
                     return;
                 }
-                this._formClibroad = this._clsSpreadSheet.Record.Rows[this.recordCellGrid.CurrentCell.RowNumber].Cells[this.recordCellGrid.CurrentCell.ColumnNumber];
+                this._formClipboard = this._clsSpreadSheet.Record.Rows[this.recordCellGrid.CurrentCell.RowNumber].Cells[this.recordCellGrid.CurrentCell.ColumnNumber];
                 MessageLiteral.ShowStatusBar("INF.INFMSG003", "(" + this.recordCellGrid.CurrentCell.RowNumber + ", " + this.recordCellGrid.CurrentCell.ColumnNumber + ")セル", this.statusBar1);
                 this.recordCellGrid.Focus();
             }
 		}
 
 		/// <summary>
-		/// Copies values from _formClibroad into the selected item of the flagged grid, checking
+		/// Copies values from _formClipboard into the selected item of the flagged grid, checking
 		/// the grids in the same order as copyButton_Click. An empty slot returns at once. The
 		/// stored item must be the same kind as the target, so a HeaderRow cannot be pasted onto a
 		/// RecordRow or a Column. A mismatch only shows an error in the status bar.
 		/// </summary>
 		private void pasteButton_Click(object sender, System.EventArgs e) {
             this.statusBar1.Text = string.Empty;
-            if (this._formClibroad == null) {
+            if (this._formClipboard == null) {
                 return;
             }
 			//列情報ペースト
@@ -1659,10 +1659,10 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 if (this.columnGrid.ColumnCount == 0) {
                     return;
                 }
-                if (this._formClibroad is Column) {
+                if (this._formClipboard is Column) {
                     // CopyValueFrom moves the stored column's values onto the target column, which
                     // keeps its place in Columns.
-                    this._clsSpreadSheet.Columns[this.columnGrid.CurrentCell.ColumnNumber].CopyValueFrom((Column)this._formClibroad);
+                    this._clsSpreadSheet.Columns[this.columnGrid.CurrentCell.ColumnNumber].CopyValueFrom((Column)this._formClipboard);
                     MessageLiteral.ShowStatusBar("INF.INFMSG004", this.columnGrid.CurrentCell.ColumnNumber + "列", this.statusBar1);
                 }
                 else {
@@ -1679,9 +1679,9 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 if (this.headerRowGrid.ColumnCount == 0) {
                     return;
                 }
-                if (this._formClibroad is HeaderRow) {
+                if (this._formClipboard is HeaderRow) {
                     // A HeaderRow is pasted onto the header row picked by the row number.
-                    this._clsSpreadSheet.Header.Rows[this.headerRowGrid.CurrentCell.RowNumber].CopyValueFrom((HeaderRow)this._formClibroad);
+                    this._clsSpreadSheet.Header.Rows[this.headerRowGrid.CurrentCell.RowNumber].CopyValueFrom((HeaderRow)this._formClipboard);
                     MessageLiteral.ShowStatusBar("INF.INFMSG004", this.headerRowGrid.CurrentCell.RowNumber + "行", this.statusBar1);
                 }
                 else {
@@ -1698,8 +1698,8 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 if (this.recordRowGrid.ColumnCount == 0) {
                     return;
                 }
-                if (this._formClibroad is RecordRow) {
-                    this._clsSpreadSheet.Record.Rows[this.recordRowGrid.CurrentCell.RowNumber].CopyValueFrom((RecordRow)this._formClibroad);
+                if (this._formClipboard is RecordRow) {
+                    this._clsSpreadSheet.Record.Rows[this.recordRowGrid.CurrentCell.RowNumber].CopyValueFrom((RecordRow)this._formClipboard);
                     MessageLiteral.ShowStatusBar("INF.INFMSG004", this.recordRowGrid.CurrentCell.RowNumber + "行", this.statusBar1);
                 }
                 else {
@@ -1720,7 +1720,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                 // back afterwards. Pasting therefore never changes the merge layout that
                 // headerCellGrid shows: a target merged 2×1 stays 2×1 even when the source was
                 // 1×1.
-                if (this._formClibroad is HeaderCell) {
+                if (this._formClipboard is HeaderCell) {
                     int rowCount, columnCount;
                     int preColumnSpan;
                     int preRowSpan;
@@ -1730,7 +1730,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                     preColumnSpan = this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].ColumnSpan;
                     preRowSpan = this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].RowSpan;
                     //コピー領域から値を写す
-                    this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].CopyValueFrom((HeaderCell)_formClibroad);
+                    this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].CopyValueFrom((HeaderCell)_formClipboard);
                     //結合情報をもとに戻す
                     this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].ColumnSpan = preColumnSpan;
                     this._clsSpreadSheet.Header.Rows[rowCount].Cells[columnCount].RowSpan = preRowSpan;
@@ -1752,7 +1752,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                     return;
                 }
                 // Same span-preserving paste, for record cells.
-                if (this._formClibroad is RecordCell) {
+                if (this._formClipboard is RecordCell) {
                     int rowCount, columnCount;
                     int preColumnSpan;
                     int preRowSpan;
@@ -1763,7 +1763,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet.Design {
                     preColumnSpan = this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].ColumnSpan;
                     preRowSpan = this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].RowSpan;
                     //コピー領域から値を写す
-                    this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].CopyValueFrom((RecordCell)_formClibroad);
+                    this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].CopyValueFrom((RecordCell)_formClipboard);
                     //結合情報をもとに戻す
                     this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].ColumnSpan = preColumnSpan;
                     this._clsSpreadSheet.Record.Rows[rowCount].Cells[columnCount].RowSpan = preRowSpan;
