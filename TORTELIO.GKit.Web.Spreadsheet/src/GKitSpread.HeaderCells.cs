@@ -10,15 +10,15 @@ using System.Resources;
 using System.Security.Permissions;
 namespace TORTELIO.GKit.Web.Spreadsheet
 {
-    #region 标记GKitSpread类 作用:GKitSpreadd控件
+    #region GKitSpreadクラス
     /// <summary>
-    /// GKitSpread类主要功能:GKitSpread控件
+    /// GKitスプレッドサーバーコントロールクラス
     /// </summary>
     public sealed partial class GKitSpread : WebControl, IPostBackEventHandler
     {
-        #region 定义Protected区_于此定义各类的Method及Event
+        #region private メソッド
         /// <summary>
-        /// 创建表头单元表格
+        /// ヘッダセルを作成します
         /// </summary>
         private TableHeaderCell CreateHeaderCell(int row, int col, TableRow tr)
         {
@@ -100,7 +100,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 tc.BorderStyle = CellBorderStyle;
             }
 
-            //设定格边框:行边框>格边框
+            //セルの境界線を設定:行の境界線>セルの境界線
             if (hr.BorderStyle != BorderStyle.NotSet)
             {
                 tc.BorderStyle = hr.BorderStyle;
@@ -162,7 +162,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 tc.Style["border-right-width"] = hr.BorderRightWidth.ToString().ToLower();
             }
 
-            //设定格边框:格边框
+            //セルの境界線を設定:セルの境界線
             if (hc.BorderStyle != BorderStyle.NotSet)
             {
                 tc.BorderStyle = hc.BorderStyle;
@@ -320,7 +320,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
         }
 
         /// <summary>
-        /// 创建表头行
+        /// ヘッダ行を作成します
         /// </summary>
         private TableRow CreateHeaderRow(int row)
         {
@@ -388,7 +388,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
         }
 
         /// <summary>
-        /// 创建详细资料隐藏列
+        /// 明細の隠し列を作成します
         /// </summary>
         private TableHeaderCell CreateRecordHiddenCell(int row)
         {
@@ -396,20 +396,20 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             string s = this.ID + ConstUtility.HtmlOutPutDefaultValue.Table.BOTTOM_LEFT_DIV_ID + ConstUtility.HtmlOutPutDefaultValue.Table.BOTTOM_LEFT_TABLE_ID + ConstUtility.HtmlOutPutDefaultValue.Table.CHECK_ID;
             string s1 = this.ID + ConstUtility.HtmlOutPutDefaultValue.Table.BOTTOM_LEFT_DIV_ID + ConstUtility.HtmlOutPutDefaultValue.Table.BOTTOM_LEFT_TABLE_ID + ConstUtility.HtmlOutPutDefaultValue.Table.TEXT_ID;
 
-            //选择列
+            //選択列
             if (SelectMode != SelectMode.NoSelectMode)
             {
                 tc.Controls.Add(new LiteralControl("<input type='checkbox' id='" + s + "' name='" + s + "' value='" + row + "' readonly tabindex=\"-1\">"));
             }
 
-            //行索引
+            //行インデックス
             tc.Controls.Add(new LiteralControl("<input type='hidden' id='" + s1 + "' name='" + s1 + "' value='" + row + "' readonly>"));
             return tc;
         }
 
 
         /// <summary>
-        /// 创建详细资料固定区单元表格
+        /// 明細の固定列セルを作成します
         /// </summary>
         private TableHeaderCell CreateRecordFixCell(int row, int col, TableRow tr, int count)
         {
@@ -456,7 +456,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 tc.BorderStyle = CellBorderStyle;
             }
 
-            //设定格边框:行边框>格边框
+            //セルの境界線を設定:行の境界線>セルの境界線
             if (rr.BorderStyle != BorderStyle.NotSet)
             {
                 tc.BorderStyle = rr.BorderStyle;
@@ -518,7 +518,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 tc.Style["border-right-width"] = rr.BorderRightWidth.ToString().ToLower();
             }
 
-            //设定格边框:格边框
+            //セルの境界線を設定:セルの境界線
             if (rc.BorderStyle != BorderStyle.NotSet)
             {
                 tc.BorderStyle = rc.BorderStyle;
@@ -776,7 +776,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 }
             }
             tc.Attributes["position"] = "4";
-            #region 添加ID属性
+            #region ID属性を追加
             tc.ID = this.ID + "_Cell_" + count + "_" + col + "_" + row;
             tc.Attributes["cellType"] = rc.Type == CellType.Custom ? "Custom" : "Label";
             #endregion
@@ -785,7 +785,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
         #endregion
 
 
-        #region 自定义函数区_于此声明类Method要用到的属性
+        #region 共通メソッド
         private string ChangeSpaceToNbsp(string s)
         {
             if (s != null && s != string.Empty)

@@ -324,11 +324,11 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 		}
 
         /// <summary>
-        /// 获得的指定列之前的Vertica行的数量
+        /// 指定列より前にある、先頭行の仮想セルの数を取得します
         /// </summary>
-        /// <param name="colIndex">列的索引</param>
-        /// <param name="headerCount">表头列的数量</param>
-        /// <returns>指定列之前的Vertica行的数量</returns>
+        /// <param name="colIndex">列のインデックス</param>
+        /// <param name="headerCount">ヘッダ列の数</param>
+        /// <returns>指定列より前にある先頭行の仮想セルの数</returns>
         private int GetFirstRowVirtualCellCount(int colIndex, int headerCount) {
             int count = 0;
             int currCount = 0;
@@ -342,9 +342,9 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
         }
 
         /// <summary>
-        /// 返回数据行固定列的索引
+        /// 明細行の固定列のインデックスを返します
         /// </summary>
-        /// <returns>数据行固定列的索引</returns>
+        /// <returns>明細行の固定列のインデックス</returns>
         private string GetRecordConfigColIndex() {
             StringBuilder colStr = new StringBuilder();
             RecordCell cell;
@@ -387,9 +387,9 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
         }
 
         /// <summary>
-        /// 返回表头行固定列的索引
+        /// ヘッダ行の固定列のインデックスを返します
         /// </summary>
-        /// <returns>表头行固定列的索引</returns>
+        /// <returns>ヘッダ行の固定列のインデックス</returns>
         private string GetHeaderConfigColIndex() {
             StringBuilder colStr = new StringBuilder();
             RecordCell cell;
@@ -736,7 +736,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 		/// <param name="fontTable">Design's table font setting</param>
 		/// <param name="fontRow">Design's row font setting</param>
 		/// <param name="fontCell">Design's cell font setting</param>
-		/// <param name="fontRet">setting rsult</param>
+		/// <param name="fontRet">setting result</param>
 		private void CompareFont(FontInfo fontTable, FontInfo fontRow, FontInfo fontCell, FontInfo fontRet) {
 			fontRet.Bold = fontTable.Bold || fontRow.Bold || fontCell.Bold;
 			fontRet.Italic = fontTable.Italic || fontRow.Italic || fontCell.Italic;

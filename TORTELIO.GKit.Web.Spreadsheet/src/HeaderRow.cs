@@ -63,12 +63,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		private Style _controlStyle;
 
 		/// <summary>
-		/// the style data never output. only passd by spread for making actual header.
+		/// the style data never output. only passed by spread for making actual header.
 		/// </summary>
 		private String _style = null;
 
 		/// <summary>
-		/// the cssclass data never ouput. only passed by spread for making actual header.
+		/// the cssclass data never output. only passed by spread for making actual header.
 		/// </summary>
 		private String _cssClass = null;
 
@@ -121,7 +121,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		/// </summary>
 		public HeaderRow()
 		{
-			// control style add for font setiing.
+			// control style add for font setting.
 			this._controlStyle = new Style();
 		}
 
@@ -248,7 +248,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		}
 
 		/// <summary>
-		/// the style data never output. only passd by spread for making actual header.
+		/// the style data never output. only passed by spread for making actual header.
 		/// </summary>
 		[
 		Browsable(true),
@@ -264,7 +264,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		}
 
 		/// <summary>
-		/// the cssclass data never ouput. only passed by spread for making actual header.
+		/// the cssclass data never output. only passed by spread for making actual header.
 		/// </summary>
 		[
 		Browsable(true),
@@ -509,7 +509,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		}
 		#endregion
 
-		#region common other interanal function.
+		#region common other internal function.
 		/// <summary>
 		/// Copies every setting except Cells onto the target through the property setters. The Font
 		/// setter copies the font values, so both rows keep separate fonts.

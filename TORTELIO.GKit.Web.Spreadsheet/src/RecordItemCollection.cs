@@ -92,7 +92,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
 		/// </summary>
 		public void Swap(int index1, int index2)
 		{
-			// if item very equitant
+			// if the indexes are equal
 			if (index1 == index2)
 				return;
 			// if out of list, check
