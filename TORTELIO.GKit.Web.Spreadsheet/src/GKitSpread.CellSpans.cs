@@ -902,19 +902,19 @@ namespace TORTELIO.GKit.Web.Spreadsheet
         private BaseTable CreateDesignTopLeftTable()
         {
             // table作成
-            BaseTable tableTopLeftDiv = new BaseTable();
+            BaseTable topLeftTable = new BaseTable();
 
             // ID設定
-            tableTopLeftDiv.ID = this.ID + ConstUtility.HtmlOutPutDefaultValue.Table.TOP_LEFT_TABLE_ID;
+            topLeftTable.ID = this.ID + ConstUtility.HtmlOutPutDefaultValue.Table.TOP_LEFT_TABLE_ID;
 
             // セルの内部余白
             if (this.CellPadding >= 0)
             {
-                tableTopLeftDiv.CellPadding = this.CellPadding;
+                topLeftTable.CellPadding = this.CellPadding;
             }
             else
             {
-                tableTopLeftDiv.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
+                topLeftTable.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
             }
 
             // TableRowオブジェクトとTableCellオブジェクトを作成
@@ -939,12 +939,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             }
             cols.Append(Environment.NewLine);
             cols.Append("</colgroup>");
-            tableTopLeftDiv.ColGroup = cols.ToString();
+            topLeftTable.ColGroup = cols.ToString();
 
             // table設定
-            tableTopLeftDiv.Style.Add("table-layout", "fixed");
-            tableTopLeftDiv.Style.Add("height", "100%");
-            tableTopLeftDiv.Style.Add("border-collapse", "collapse");
+            topLeftTable.Style.Add("table-layout", "fixed");
+            topLeftTable.Style.Add("height", "100%");
+            topLeftTable.Style.Add("border-collapse", "collapse");
 
             // ヘッダ行数分回す
             for (int i = 0; i < this.Header.Rows.Count; i++)
@@ -962,12 +962,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 }
 
                 // 行を追加
-                tableTopLeftDiv.Rows.Add(row);
+                topLeftTable.Rows.Add(row);
                 row.Dispose();
             }
 
             // 作成したHTMLを返す
-            return tableTopLeftDiv;
+            return topLeftTable;
         }
 
         /// <summary>
@@ -977,20 +977,20 @@ namespace TORTELIO.GKit.Web.Spreadsheet
         private BaseTable CreateDesignTopRightTable()
         {
             // table作成
-            BaseTable tableTopRightDiv = new BaseTable();
+            BaseTable topRightTable = new BaseTable();
 
             // ID設定
-            tableTopRightDiv.ID = this.ID + ConstUtility.HtmlOutPutDefaultValue.Table.TOP_RIGHT_DIV_ID +
+            topRightTable.ID = this.ID + ConstUtility.HtmlOutPutDefaultValue.Table.TOP_RIGHT_DIV_ID +
                                             ConstUtility.HtmlOutPutDefaultValue.Table.TOP_RIGHT_TABLE_ID;
 
             // セルの内部余白
             if (this.CellPadding >= 0)
             {
-                tableTopRightDiv.CellPadding = this.CellPadding;
+                topRightTable.CellPadding = this.CellPadding;
             }
             else
             {
-                tableTopRightDiv.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
+                topRightTable.CellPadding = ConstUtility.HtmlOutPutDefaultValue.Table.CELL_PADDING;
             }
 
             // TableRowオブジェクトとTableCellオブジェクトを作成
@@ -1015,12 +1015,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet
             }
             cols.Append(Environment.NewLine);
             cols.Append("</colgroup>");
-            tableTopRightDiv.ColGroup = cols.ToString();
+            topRightTable.ColGroup = cols.ToString();
 
             // table設定
-            tableTopRightDiv.Style.Add("table-layout", "fixed");
-            tableTopRightDiv.Style.Add("height", "100%");
-            tableTopRightDiv.Style.Add("border-collapse", "collapse");
+            topRightTable.Style.Add("table-layout", "fixed");
+            topRightTable.Style.Add("height", "100%");
+            topRightTable.Style.Add("border-collapse", "collapse");
 
             // ヘッダ行数分回す
             for (int i = 0; i < this.Header.Rows.Count; i++)
@@ -1038,12 +1038,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 }
 
                 // 行を追加
-                tableTopRightDiv.Rows.Add(row);
+                topRightTable.Rows.Add(row);
                 row.Dispose();
             }
 
             // 作成したHTMLを返す
-            return tableTopRightDiv;
+            return topRightTable;
         }
         #endregion
     }
