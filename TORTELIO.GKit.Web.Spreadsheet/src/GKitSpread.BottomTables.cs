@@ -106,7 +106,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 							TableCell recCell = CreateRecordCell ( r, q, row, p ); 
 							recCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME] = this.ID+"_"+p.ToString()+"_"+q.ToString();
 							string name = recCell.Attributes[ConstUtility.HtmlOutPutDefaultValue.TagName.NAME]; 
-							string tooltip = ""; 
+							string cellText = ""; 
 							bool firstCheck = true; 
 
 							//create control.
@@ -134,14 +134,14 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 								default: 
 
 									Control ctrl = this.CreateRecordControl ( celltype, r, q, p);  
-									tooltip = ctrl.ID; 
+									cellText = ctrl.ID; 
 									ctrl.ID = ""; 
 
 									//Normal Text: When SelectMode is noSelectMode,convert Text to TextBox 
 									if ( celltype == CellType.Text && this.SelectMode == SelectMode.NoSelectMode ){
 
 										name = this.ID+"_Text_"+p.ToString()+"_"+q.ToString(); 
-										LiteralControl text = this.CreateTextBox ( p, q, r, name, tooltip ); 
+										LiteralControl text = this.CreateTextBox ( p, q, r, name, cellText ); 
 										recCell.Controls.Add ( text ); 
 										ctrl.Dispose();
 									} 
@@ -322,12 +322,12 @@ namespace TORTELIO.GKit.Web.Spreadsheet {
 
 							default: 
 								Control ctrl  = this.CreateRecordControl ( celltype, r, q, p ); 
-								string tooltip = ctrl.ID;
+								string cellText = ctrl.ID;
 								ctrl.ID = ""; 
 								//Normal Text: When SelectMode is noSelectMode,convert Text to TextBox 
 								if ( celltype == CellType.Text && this.SelectMode == SelectMode.NoSelectMode ){ 
 									name = this.ID+"_Text_"+p.ToString()+"_"+q.ToString(); 
-									LiteralControl text = this.CreateTextBox ( p, q, r, name, tooltip ); 
+									LiteralControl text = this.CreateTextBox ( p, q, r, name, cellText ); 
 									recCell.Controls.Add ( text ); 
 									ctrl.Dispose();
 								} 

@@ -30,7 +30,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
       TableHeaderCell resizeCell;
       LiteralControl ltl;
 
-      string whatMousedown = String.Empty;
+      string cellText = String.Empty;
       bool isFirst = true;
       string ctlID = String.Empty;
       thisTable.ID = (this.ID + ConstUtility.HtmlOutPutDefaultValue.Table.BOTTOM_LEFT_DIV_ID + ConstUtility.HtmlOutPutDefaultValue.Table.BOTTOM_LEFT_TABLE_ID); 
@@ -155,11 +155,11 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                   break;
                 default:
                   ctl = this.CreateRecordControl(cellType,rcidx,j,i);
-                  whatMousedown = ctl.ID;
+                  cellText = ctl.ID;
                   ctl.ID = string.Empty;
                   if (cellType == CellType.Text && this.SelectMode == SelectMode.NoSelectMode) {
                     ctlID = this.ID + "_Text_" + i + "_" + j;
-                    LiteralControl rtn = this.CreateTextBox(i,j,rcidx,ctlID,whatMousedown);
+                    LiteralControl rtn = this.CreateTextBox(i,j,rcidx,ctlID,cellText);
                     dataCell.Controls.Add(rtn);
                     ctl.Dispose();
                   } else {
@@ -233,7 +233,7 @@ namespace TORTELIO.GKit.Web.Spreadsheet
       CellType cellType;
       Control ctl;
       LiteralControl ltl;
-      string whatMousedown = String.Empty;
+      string cellText = String.Empty;
       bool isFirst = true;
       string ctlID = String.Empty;
 
@@ -327,11 +327,11 @@ namespace TORTELIO.GKit.Web.Spreadsheet
                 break;
               default:
                 ctl = this.CreateRecordControl(cellType,rcidx,j,i);
-                whatMousedown = ctl.ID;
+                cellText = ctl.ID;
                 ctl.ID = string.Empty;
                 if (cellType == CellType.Text && this.SelectMode == SelectMode.NoSelectMode) {
                   ctlID = this.ID + "_Text_" + i + "_" + j;
-                  LiteralControl rtn = this.CreateTextBox(i,j,rcidx,ctlID,whatMousedown);
+                  LiteralControl rtn = this.CreateTextBox(i,j,rcidx,ctlID,cellText);
                   dataCell.Controls.Add(rtn);
                   ctl.Dispose();
                 } else {
